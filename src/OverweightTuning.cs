@@ -70,6 +70,6 @@ public sealed class OverweightTuning : BaseUnityPlugin {
   }
 
   private void OnDestroy() {
-    if (patches != null) patches.UnpatchSelf();
+    if (patches != null) patches.UnpatchAll(Id);
   }
 }
